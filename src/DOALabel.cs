@@ -9,6 +9,7 @@ using System.Windows.Forms.Design;
 namespace DOALibrary
 {
 	// This control can display a text you can make it move in several way (shaking, from right to left etc.
+	[Designer(typeof(DOALabelDesigner))]
 	public class DOALabel : DOAShape
 	{
 		#region Properties
@@ -134,9 +135,6 @@ namespace DOALibrary
 			get { return tm_MovingActive.Enabled; }
 			set
 			{
-				// Turning movement off also resets the direction to None, so turning it back on
-				// again does not restore the previous direction.
-				if (!value) _moving = MoveType.None;
 				tm_MovingActive.Enabled = value;
 				Invalidate();
 			}
@@ -210,8 +208,10 @@ namespace DOALibrary
 			pe.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
 			SizeF sfText = pe.Graphics.MeasureString(this.Text, this.Font);
 
-			// The positioning methods read txtRect, which still holds the size from the previous
-			// paint; it is only replaced below with the current measurement.
+			// The measured width is truncated by the cast, so one pixel is added to keep the
+			// layout rectangle from being narrower than the text, which would make DrawString wrap
+			// or clip it.
+			txtRect.Size = new Size((int)sfText.Width + 1, (int)sfText.Height);
 			switch (_moving)
 			{
 				case MoveType.None:
@@ -231,10 +231,7 @@ namespace DOALibrary
 					break;
 			}
 
-			// The measured width is truncated by the cast, so one pixel is added to keep the
-			// layout rectangle from being narrower than the text, which would make DrawString wrap
-			// or clip it.
-			txtRect = new Rectangle(pointX, pointY, (int)sfText.Width + 1, (int)sfText.Height);
+			txtRect.Location = new Point(pointX, pointY);
 			Brush db = new SolidBrush(ForeColor);
 			Brush br = new SolidBrush(_dimmedColor);
 
@@ -312,7 +309,7 @@ namespace DOALibrary
 			pointX = (iRect.Width - txtRect.Width) / 2;
 			if (pointY > iRect.Y + iRect.Height)
 			{
-				pointY = iRect.Y - iRect.Height;
+				pointY = iRect.Y - txtRect.Height;
 			}
 			else
 			{
