@@ -53,6 +53,9 @@ namespace DOALibrary
 		protected Rectangle iRect = new Rectangle();
 		protected Rectangle txtRect = new Rectangle();
 
+		// Set by each tick, so that only the tick's paint moves the text
+		protected bool _tick = false;
+
 		// The caption for the control
 		public override string Text
 		{
@@ -230,6 +233,7 @@ namespace DOALibrary
 					MoveUpToDown();
 					break;
 			}
+			_tick = false;
 
 			txtRect.Location = new Point(pointX, pointY);
 			Brush db = new SolidBrush(ForeColor);
@@ -239,6 +243,8 @@ namespace DOALibrary
 				pe.Graphics.DrawString(this.Text, this.Font, br, txtRect);
 			else
 				pe.Graphics.DrawString(this.Text, this.Font, db, txtRect);
+			db.Dispose();
+			br.Dispose();
 		}
 
 		protected void NoMove()
@@ -268,10 +274,10 @@ namespace DOALibrary
 			{
 				pointX = iRect.X + iRect.Width;
 			}
-			else
+			else if (_tick)
 			{
-				// Each paint, not each tick, moves the text 2 pixels, so resizing or hovering also
-				// advances it; at the 100 ms tick interval that is about 20 pixels per second.
+				// Each tick moves the text 2 pixels; at the 100 ms tick interval that is about 20
+				// pixels per second.
 				pointX -= 2;
 			}
 			pointY = (iRect.Height - txtRect.Height) / 2;
@@ -285,7 +291,7 @@ namespace DOALibrary
 			{
 				pointY = iRect.Y + iRect.Height;
 			}
-			else
+			else if (_tick)
 			{
 				pointY -= 2;
 			}
@@ -297,7 +303,7 @@ namespace DOALibrary
 			{
 				pointX = iRect.X - txtRect.Width;
 			}
-			else
+			else if (_tick)
 			{
 				pointX += 2;
 			}
@@ -311,7 +317,7 @@ namespace DOALibrary
 			{
 				pointY = iRect.Y - txtRect.Height;
 			}
-			else
+			else if (_tick)
 			{
 				pointY += 2;
 			}
@@ -336,6 +342,7 @@ namespace DOALibrary
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
             // Update forces the paint at once, so the text moves on every tick.
+            _tick = true;
             Invalidate();
             Update();
 		}

@@ -89,15 +89,21 @@ public class DOALabelTests
 		label.MovingActive = true;
 		// The edge of the caption that leads away from the edge it comes in from
 		Func<Rectangle, Point> trail = ink => new Point(dx < 0 ? ink.Right : ink.Left, dy < 0 ? ink.Bottom : ink.Top);
+		// Raises a timer tick as the timer does, then paints
+		Func<Rectangle> tick = () =>
+		{
+			typeof(DOALabel).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { null, EventArgs.Empty });
+			return Ink(Paint(label));
+		};
 		Point before = trail(Ink(Paint(label)));
-		Assert.Equal(new Point(before.X + dx, before.Y + dy), trail(Ink(Paint(label))));
-		// Scrolls it out past the far edge, then counts the blank paints until it comes back
-		for (int paints = 0; !Ink(Paint(label)).IsEmpty && paints < 100; paints++)
+		Assert.Equal(new Point(before.X + dx, before.Y + dy), trail(tick()));
+		// Scrolls it out past the far edge, then counts the blank ticks until it comes back
+		for (int ticks = 0; !tick().IsEmpty && ticks < 100; ticks++)
 		{
 		}
 		int blank = 0;
 		Rectangle back;
-		while ((back = Ink(Paint(label))).IsEmpty && blank < 100)
+		while ((back = tick()).IsEmpty && blank < 100)
 			blank++;
 		Assert.InRange(blank, 0, 8);
 		Point edge = trail(back);
@@ -121,7 +127,7 @@ public class DOALabelTests
 		};
 		run();
 		int before = Ink(Paint(label)).Left;
-		// The timer's ticks repaint the label, each paint moves the caption
+		// The timer's ticks repaint the label, each tick moves the caption
 		run();
 		int after = Ink(Paint(label)).Left;
 		Assert.True(after > before + 2);
