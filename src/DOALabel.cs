@@ -186,7 +186,7 @@ namespace DOALibrary
 			this.components = new System.ComponentModel.Container();
 			this.tm_MovingActive = new System.Windows.Forms.Timer(this.components);
 			this.tm_MovingActive.Enabled = false;
-			this.tm_MovingActive.Tick += new System.EventHandler(this.timer1_Tick);
+			this.tm_MovingActive.Tick += new System.EventHandler(this.tm_MovingActive_Tick);
 			this.tm_MovingActive.Interval = 100;
 		}
 		#endregion Private Methods
@@ -339,7 +339,7 @@ namespace DOALibrary
 		}
 
 		#endregion Protected Methods
-		private void timer1_Tick(object sender, System.EventArgs e)
+		private void tm_MovingActive_Tick(object sender, System.EventArgs e)
 		{
             // Update forces the paint at once, so the text moves on every tick.
             _tick = true;

@@ -92,7 +92,7 @@ public class DOALabelTests
 		// Raises a timer tick as the timer does, then paints
 		Func<Rectangle> tick = () =>
 		{
-			typeof(DOALabel).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { null, EventArgs.Empty });
+			typeof(DOALabel).GetMethod("tm_MovingActive_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { null, EventArgs.Empty });
 			return Ink(Paint(label));
 		};
 		Point before = trail(Ink(Paint(label)));
