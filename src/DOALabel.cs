@@ -236,15 +236,15 @@ namespace DOALibrary
 			_tick = false;
 
 			txtRect.Location = new Point(pointX, pointY);
-			Brush db = new SolidBrush(ForeColor);
-			Brush br = new SolidBrush(_dimmedColor);
+			Brush foreBrush = new SolidBrush(ForeColor);
+			Brush dimmedBrush = new SolidBrush(_dimmedColor);
 
 			if (_isSelected)
-				pe.Graphics.DrawString(this.Text, this.Font, br, txtRect);
+				pe.Graphics.DrawString(this.Text, this.Font, dimmedBrush, txtRect);
 			else
-				pe.Graphics.DrawString(this.Text, this.Font, db, txtRect);
-			db.Dispose();
-			br.Dispose();
+				pe.Graphics.DrawString(this.Text, this.Font, foreBrush, txtRect);
+			foreBrush.Dispose();
+			dimmedBrush.Dispose();
 		}
 
 		protected void NoMove()
